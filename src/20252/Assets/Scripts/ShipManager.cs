@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Mirror;
 using UnityEngine;
 
-public class ShipManager : NetworkBehaviour
+public class ShipManager : NetworkBehaviour, IInteractable
 {
     [Header("Temporary")]
     [SerializeField] Transform m_TemporarySpawnTransform;
@@ -30,6 +30,9 @@ public class ShipManager : NetworkBehaviour
             DetermineShipState();
         }
     }
+
+    public bool CanInteract() => isServer;
+    public void OnInteract() => DetermineShipState();
 
     public void DetermineShipState()
     {
