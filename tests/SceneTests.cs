@@ -9,17 +9,89 @@ public class SceneTests : IDisposable
 {
     public void Dispose() => Scene.Destroy();
 
-    [Fact]
-    public void SpaceSpawnsAShipAndShowsItsData()
+    static void LoadAndHost(float _fakeShipChance = 0.5f)
     {
-        Scene.Load();
+        Scene.Load(_fakeShipChance);
         NetworkManager.singleton.StartHost();
+    }
+
+    [Theory]
+    [InlineData(0f, 0, "System : Truth")]
+    [InlineData(1f, 1, "System : Fake")]
+    public void SpaceSpawnsAShipAndShowsItsDataTrueOrFake(float _fakeShipChance, int _fakeFields, string _state)
+    {
+        Cursor.visible = true;
+        LoadAndHost(_fakeShipChance);
         Scene.Frame("Space");
 
-        ShipData data = NetworkServer.spawned.Single().GetComponent<ShipHandler>().ShipDataController.ShipData;
+        GameObject ship = NetworkServer.spawned.Single();
+        ShipData data = ship.GetComponent<ShipHandler>().ShipDataController.ShipData;
         UIManager ui = UIManager.Instance;
-        Assert.Equal(new[] { data.TargetPoint.ToString(), data.CargoType.ToString(), data.ShipColor.ToString(), data.ShipFlag.ToString(), data.ShipBelongPort.ToString() },
-            new[] { ui.a0.text, ui.a1.text, ui.a2.text, ui.a3.text, ui.a4.text });
-        Assert.Contains(ui.stateTMP.text, new[] { "System : Truth", "System : Fake" });
+        string[] left = { ui.a0.text, ui.a1.text, ui.a2.text, ui.a3.text, ui.a4.text };
+        string[] right = { ui.b0.text, ui.b1.text, ui.b2.text, ui.b3.text, ui.b4.text };
+        Assert.Same(ship, data.gameObject);
+        Assert.Equal(SceneReferencesManager.Instance.SpawnTransform.position, ship.transform.position);
+        Assert.Equal(new[] { data.TargetPoint.ToString(), data.CargoType.ToString(), data.ShipColor.ToString(), data.ShipFlag.ToString(), data.ShipBelongPort.ToString() }, left);
+        Assert.Equal(_fakeFields, left.Zip(right).Count(p => p.First != p.Second));
+        Assert.Equal(_state, ui.stateTMP.text);
+        Assert.False(Cursor.visible);
+        Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+    }
+
+    [Fact]
+    public void InteractCallsAShipOnlyWhileLookingAtTheConsole()
+    {
+        LoadAndHost();
+        Scene.Frame("E");
+        Assert.Single(NetworkServer.spawned);
+
+        Scene.Frame("turn");
+        Scene.Frame("E");
+        Assert.Single(NetworkServer.spawned);
+    }
+
+    [Fact]
+    public void JoinedPlayersGetACharacterEach()
+    {
+        LoadAndHost();
+        Scene.Frame("join");
+        Scene.Frame("X");
+
+        CharacterHandler[] characters = NetworkServer.spawned.Select(s => s.GetComponent<CharacterHandler>()).ToArray();
+        Assert.Equal(new[] { 0, 1 }, characters.Select(c => c.connectionToClient.connectionId));
+        Assert.All(characters, c => Assert.Same(c.connectionToClient, c.OwnerPlayer.PlayerNetworkDatas.PlayerConn));
+    }
+
+    [Fact]
+    public void WithoutAHostNothingSpawns()
+    {
+        Scene.Load();
+        Scene.Frame("X");
+        Scene.Frame("Space");
+        Assert.Empty(NetworkServer.spawned);
+    }
+
+    [Fact]
+    public void InputManagerReadsMoveAndSprint()
+    {
+        Scene.Load();
+        InputManager input = InputManager.Instance;
+        input.playerInput.actions["Move"].value = new Vector2(1, -1);
+        input.playerInput.actions["Sprint"].value = true;
+        Scene.Frame();
+
+        Assert.Equal(new Vector2(1, -1), input.GetMoveInput());
+        Assert.True(input.GetSprintInput());
+    }
+
+    [Fact]
+    public void RandomEnumValueExceptNeverReturnsTheExcludedValue()
+    {
+        Scene.Load();
+        ShipManager shipManager = UnityEngine.Object.FindObjectsOfType<ShipManager>().Single();
+        foreach (ShipFlag flag in Enum.GetValues<ShipFlag>())
+        {
+            for (int i = 0; i < 30; i++) Assert.NotEqual(flag, shipManager.GetRandomEnumValueExcept(flag));
+        }
     }
 }
