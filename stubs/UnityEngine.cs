@@ -62,7 +62,9 @@ namespace UnityEngine
             copy.m_Components.Clear();
             foreach (Component component in source.m_Components)
             {
-                copy.m_Components.Add((Component)(copies[component] = (Component)component.MemberwiseClone()));
+                Component clone = (Component)component.MemberwiseClone();
+                copies[component] = clone;
+                copy.m_Components.Add(clone);
             }
             foreach (Component component in copy.m_Components)
             {
