@@ -101,8 +101,8 @@ public static class Scene
     static string Report()
     {
         UIManager ui = UIManager.Instance;
-        return $"left : {ui.a0.text} {ui.a1.text} {ui.a2.text} {ui.a3.text} {ui.a4.text}\n" +
-            $"right: {ui.b0.text} {ui.b1.text} {ui.b2.text} {ui.b3.text} {ui.b4.text}\n" +
+        return $"left : {ui.systemTargetBuoyTMP.text} {ui.systemCargoTypeTMP.text} {ui.systemShipColorTMP.text} {ui.systemShipFlagTMP.text} {ui.systemPortTMP.text}\n" +
+            $"right: {ui.shownTargetBuoyTMP.text} {ui.shownCargoTypeTMP.text} {ui.shownShipColorTMP.text} {ui.shownShipFlagTMP.text} {ui.shownPortTMP.text}\n" +
             $"state: {ui.stateTMP.text}\nspawned: " +
             string.Join(", ", NetworkServer.spawned.Select(s => $"{s.name} (owner {s.GetComponent<NetworkBehaviour>().connectionToClient?.connectionId.ToString() ?? "server"})"));
     }

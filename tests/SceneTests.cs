@@ -27,8 +27,8 @@ public class SceneTests : IDisposable
         GameObject ship = NetworkServer.spawned.Single();
         ShipData data = ship.GetComponent<ShipHandler>().ShipDataController.ShipData;
         UIManager ui = UIManager.Instance;
-        string[] left = { ui.a0.text, ui.a1.text, ui.a2.text, ui.a3.text, ui.a4.text };
-        string[] right = { ui.b0.text, ui.b1.text, ui.b2.text, ui.b3.text, ui.b4.text };
+        string[] left = { ui.systemTargetBuoyTMP.text, ui.systemCargoTypeTMP.text, ui.systemShipColorTMP.text, ui.systemShipFlagTMP.text, ui.systemPortTMP.text };
+        string[] right = { ui.shownTargetBuoyTMP.text, ui.shownCargoTypeTMP.text, ui.shownShipColorTMP.text, ui.shownShipFlagTMP.text, ui.shownPortTMP.text };
         Assert.Same(ship, data.gameObject);
         Assert.Equal(SceneReferencesManager.Instance.SpawnTransform.position, ship.transform.position);
         Assert.Equal(new[] { data.TargetPoint.ToString(), data.CargoType.ToString(), data.ShipColor.ToString(), data.ShipFlag.ToString(), data.ShipBelongPort.ToString() }, left);
